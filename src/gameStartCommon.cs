@@ -9,7 +9,7 @@ public class gameStartCommon : MonoBehaviour {
 	public mouseLook manRoot;
 	public mouseLook manRootQiu;
 	public GameObject ball1;
-	public GameObject man;
+	GameObject man;
 	public AnimationState curAnimState;
 	public bool animPause;
 	public bool chsManAnim_or;

@@ -71,7 +71,8 @@ public static class Player {
 		case "":
 			break;
 		case "click":
-			UIEventListener.Get(Shown(word[1])).onClick?.Invoke(Shown(word[1]));
+			GameObject tapped = Shown(word[1]);
+			UIEventListener.Get(tapped).onClick?.Invoke(tapped);
 			break;
 		case "drag":
 			GameObject go = Shown(word[1]);
@@ -118,7 +119,8 @@ public static class Player {
 			line += " rotation " + t.localEulerAngles;
 		}
 		foreach (Component c in t.gameObject.components) {
-			line += c.Show() == null ? "" : " " + c.Show();
+			string value = c.Show();
+			line += value == null ? "" : " " + value;
 		}
 		Console.WriteLine(line);
 		t.children.ForEach(child => Show(child, indent + "  "));

@@ -60,11 +60,15 @@ namespace UnityEngine {
 			return c;
 		}
 		public void SendMessage(string methodName, object value) {
-			MethodInfo[] found = components.Select(c => c.GetType().GetMethod(methodName, Engine.anyMethod)).ToArray();
-			for (int i = 0; i < found.Length; i++) {
-				found[i]?.Invoke(components[i], found[i].GetParameters().Length == 0 ? null : new[] { value });
+			bool received = false;
+			foreach (Component c in components.ToArray()) {
+				MethodInfo method = c.GetType().GetMethod(methodName, Engine.anyMethod);
+				if (method != null) {
+					received = true;
+					method.Invoke(c, method.GetParameters().Length == 0 ? null : new[] { value });
+				}
 			}
-			if (found.All(m => m == null)) {
+			if (!received) {
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 			}
 		}
