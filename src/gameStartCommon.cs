@@ -27,7 +27,7 @@ public class gameStartCommon : MonoBehaviour {
 
 	public void doPlayManAnim(string name){
 		StopCoroutine ("loadMan");
-		StartCoroutine (loadMan (name));
+		StartCoroutine ("loadMan", name);
 	}
 	IEnumerator loadMan(string name){
 		loadResourceMgr.inst.readyUrl = netInfo.inst.resDownloadUrl + name + loadResourceMgr.inst.fileExName;

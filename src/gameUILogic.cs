@@ -207,7 +207,7 @@ public class gameUILogic : MonoBehaviour {
 		loadResourceMgr.inst.downPressTxt = downLoading2_txt;
 		netInfo.inst.downPressTxt = downLoading2_txt;
 		downPressTxt = downLoading2_txt;
-		StartCoroutine (loadQiu (name));
+		StartCoroutine ("loadQiu", name);
 	}
 
 	IEnumerator loadQiu(string name) {
@@ -243,7 +243,7 @@ public class gameUILogic : MonoBehaviour {
 		loadResourceMgr.inst.downPressTxt = downLoading1_txt;
 		netInfo.inst.downPressTxt = downLoading1_txt;
 		downPressTxt = downLoading1_txt;
-		StartCoroutine (loadZhaoshiMing (name));
+		StartCoroutine ("loadZhaoshiMing", name);
 	}
 	IEnumerator loadZhaoshiMing(string name) {
 		// The URL is the download base, then the module name, then "_pic", then the extension. The
@@ -271,7 +271,7 @@ public class gameUILogic : MonoBehaviour {
 		loadResourceMgr.inst.downPressTxt = downLoading1_txt;
 		netInfo.inst.downPressTxt = downLoading1_txt;
 		downPressTxt = downLoading1_txt;
-		StartCoroutine (loadAudioFile (name));
+		StartCoroutine ("loadAudioFile", name);
 	}
 	IEnumerator loadAudioFile(string name) {
 		loadResourceMgr.inst.readyUrl = netInfo.inst.resDownloadUrl + netInfo.inst.mFinalModuleName + "_mp3" + loadResourceMgr.inst.fileExName;

@@ -120,9 +120,15 @@ namespace UnityEngine {
 				routines.Remove(routine);
 			}
 		}
-		// The compiler names an iterator's class "<method>d__N".
+		// As in Unity, a name stops only the coroutines started by that name.
+		Dictionary<IEnumerator, string> named = new Dictionary<IEnumerator, string>();
+		public void StartCoroutine(string methodName, object value) {
+			IEnumerator routine = (IEnumerator)GetType().GetMethod(methodName, Engine.anyMethod).Invoke(this, new[] { value });
+			named[routine] = methodName;
+			StartCoroutine(routine);
+		}
 		public void StopCoroutine(string methodName) {
-			routines.RemoveAll(r => r.GetType().Name.StartsWith("<" + methodName + ">"));
+			routines.RemoveAll(r => named.GetValueOrDefault(r) == methodName);
 		}
 		public void StopAllCoroutines() {
 			routines.Clear();

@@ -51,10 +51,11 @@ public class GameTests {
 
 	[Fact]
 	public void returnFromProductViewHidesItAndHandsNoIds() {
-		string[] shown = Run(product, "frames 30", "click btnFanhui3", "show");
+		string[] shown = Run(product, "frames 30", "click btnFanhui3", "show", product, "click btnFanhui3", "frames 30", "show");
 		Assert.Contains("host: returnMainProgram()", shown[0]);
 		Assert.DoesNotContain("Panel\n", shown[1]);
 		Assert.DoesNotContain("ball1", shown[1]);
+		Assert.DoesNotContain("ball1", shown[2]);
 	}
 
 	[Fact]
