@@ -67,11 +67,13 @@ public class mouseLook : MonoBehaviour
 		if (axes == RotationAxes.MouseXAndY) {
 			// Angles accumulate and are clamped to their ranges. One axis unit adds 3 × 1.5 = 4.5
 			// degrees.
-			deltaMouseRotationX += Input.GetAxis("Mouse X")*sensitivityX*Damping;  
-			deltaMouseRotationX = Mathf.Clamp(deltaMouseRotationX, minimumX, maximumX);  
-			
-			deltaMouseRotationY += Input.GetAxis("Mouse Y")*sensitivityY*Damping;  
-			deltaMouseRotationY = Mathf.Clamp(deltaMouseRotationY, minimumY, maximumY);
+			if (!Input.GetMouseButton ((int)MouseButton.MouseButton_Right)) {
+				deltaMouseRotationX += Input.GetAxis("Mouse X")*sensitivityX*Damping;  
+				deltaMouseRotationX = Mathf.Clamp(deltaMouseRotationX, minimumX, maximumX);  
+				
+				deltaMouseRotationY += Input.GetAxis("Mouse Y")*sensitivityY*Damping;  
+				deltaMouseRotationY = Mathf.Clamp(deltaMouseRotationY, minimumY, maximumY);
+			}
 
 			// Holding the right button rolls around Z and keeps X and Y. Releasing resets roll, so
 			// each hold starts from 0.

@@ -38,9 +38,10 @@ public class GameTests {
 
 	[Fact]
 	public void draggingTheProductTurnsItAndTheRightButtonRollsIt() {
-		string[] shown = Run(product, "drag productPanel 3 2", "show", "drag productPanel 3 2 right", "frames 5", "show");
+		string[] shown = Run(product, "drag productPanel 3 2", "show", "drag productPanel 3 2 right", "frames 5", "show", "drag productPanel 0 0", "show");
 		Assert.Contains("manRootQiu rotation (-9, 13.5, 0)\n", shown[1]);
 		Assert.Contains("manRootQiu rotation (-9, 13.5, -13.5)\n", shown[2]);
+		Assert.Contains("manRootQiu rotation (-9, 13.5, 0)\n", shown[3]);
 	}
 
 	[Fact]
