@@ -479,23 +479,23 @@ public class gameUILogic : MonoBehaviour {
 
 	void onDaobo(GameObject obj){
 		gameStartCommon.inst.framePlay (false);
-		if(speedBtn.activeInHierarchy){
+		if(speedBtn.activeInHierarchy && uiAudioSys.clip != null){
 			uiAudioSys.Pause ();
 			// Maps animation progress (0..1) to a sample offset, e.g. 0.5 of a 88200-sample clip
-			// gives 44100. A clip must already be assigned.
+			// gives 44100.
 			uiAudioSys.timeSamples = (int)(gameStartCommon.inst.getPlayProc () * uiAudioSys.clip.samples);
 		}
 	}
 	void onZhenbo(GameObject obj){
 		gameStartCommon.inst.framePlay (true);
-		if(speedBtn.activeInHierarchy){
+		if(speedBtn.activeInHierarchy && uiAudioSys.clip != null){
 			uiAudioSys.Pause ();
 			uiAudioSys.timeSamples = (int)(gameStartCommon.inst.getPlayProc () * uiAudioSys.clip.samples);
 		}
 	}
 	void onZanTing(GameObject obj){
 		gameStartCommon.inst.pausePlay (true);
-		if(speedBtn.activeInHierarchy){
+		if(speedBtn.activeInHierarchy && uiAudioSys.clip != null){
 			uiAudioSys.Pause ();
 			uiAudioSys.timeSamples = (int)(gameStartCommon.inst.getPlayProc () * uiAudioSys.clip.samples);
 		}
