@@ -330,6 +330,8 @@ public class gameUILogic : MonoBehaviour {
 			Debug.LogError ("javaO null");
 		}
 		jo.Call("unityDidLoad");
+		jo.Dispose ();
+		jc.Dispose ();
 	}
 
 	void onZhenren(GameObject obj){
@@ -345,6 +347,8 @@ public class gameUILogic : MonoBehaviour {
 			Debug.LogError ("javaO null");
 		}
 		jo.Call("returnZhenren",new object[]{retunrIds});
+		jo.Dispose ();
+		jc.Dispose ();
 	}
 
 	void onFanhui(GameObject obj){
@@ -358,6 +362,8 @@ public class gameUILogic : MonoBehaviour {
 			Debug.LogError ("javaO null");
 		}
 		jo.Call("returnMainProgram",new object[]{retunrIds});
+		jo.Dispose ();
+		jc.Dispose ();
 	}
 	void onFanhuiParam(){
 		string retunrIds = getreturnIds ();
@@ -372,6 +378,8 @@ public class gameUILogic : MonoBehaviour {
 			Debug.LogError ("javaO null");
 		}
 		jo.Call("returnMainProgram",new object[]{retunrIds});
+		jo.Dispose ();
+		jc.Dispose ();
 	}
 
 

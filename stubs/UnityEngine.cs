@@ -373,10 +373,11 @@ namespace UnityEngine {
 	}
 
 	// The Android host app: each call is printed as "host: method(args)".
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		public void Call(string methodName, params object[] args) {
 			Console.WriteLine("host: " + methodName + "(" + string.Join(", ", args) + ")");
 		}
+		public void Dispose() {}
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject {
