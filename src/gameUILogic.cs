@@ -321,10 +321,8 @@ public class gameUILogic : MonoBehaviour {
 
 
 	void onUnityDidLoad () {
-		AndroidJavaClass jc = null;
-		AndroidJavaObject jo = null;
-		jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 
 		if (null==jo) {
 			Debug.LogError ("javaO null");
@@ -337,47 +335,41 @@ public class gameUILogic : MonoBehaviour {
 	void onZhenren(GameObject obj){
 		// The ids are read first, because clearThisDialog empties mId and sId and resets
 		// needReturnIDs.
-		string retunrIds = getreturnIds ();
+		string returnIds = getreturnIds ();
 		clearThisDialog ();
-		AndroidJavaClass jc = null;
-		AndroidJavaObject jo = null;
-		jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		if (null==jo) {
 			Debug.LogError ("javaO null");
 		}
-		jo.Call("returnZhenren",new object[]{retunrIds});
+		jo.Call("returnZhenren", returnIds);
 		jo.Dispose ();
 		jc.Dispose ();
 	}
 
 	void onFanhui(GameObject obj){
-		string retunrIds = getreturnIds ();
+		string returnIds = getreturnIds ();
 		clearThisDialog ();
-		AndroidJavaClass jc = null;
-		AndroidJavaObject jo = null;
-		jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		if (null==jo) {
 			Debug.LogError ("javaO null");
 		}
-		jo.Call("returnMainProgram",new object[]{retunrIds});
+		jo.Call("returnMainProgram", returnIds);
 		jo.Dispose ();
 		jc.Dispose ();
 	}
 	void onFanhuiParam(){
-		string retunrIds = getreturnIds ();
+		string returnIds = getreturnIds ();
 		Debug.LogError ("onFanhuiParam +clearThisDialog 1:::---------------------------------" );
 		clearThisDialog ();
 		Debug.LogError ("onFanhuiParam +clearThisDialog 2:::---------------------------------" );
-		AndroidJavaClass jc = null;
-		AndroidJavaObject jo = null;
-		jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		if (null==jo) {
 			Debug.LogError ("javaO null");
 		}
-		jo.Call("returnMainProgram",new object[]{retunrIds});
+		jo.Call("returnMainProgram", returnIds);
 		jo.Dispose ();
 		jc.Dispose ();
 	}
