@@ -123,27 +123,27 @@ public class gameUILogic : MonoBehaviour {
 		playerPanel.SetActive (false);
 		wangDialog.SetActive (false);
 		saomiaoPanel.SetActive(false);
-		VuforiaBehaviour VuforiaCamerea = ArCameraObj.GetComponent<VuforiaBehaviour> ();  
-		if (VuforiaCamerea != null) {
-			VuforiaCamerea.enabled = false;  
+		VuforiaBehaviour vuforiaCamera = ArCameraObj.GetComponent<VuforiaBehaviour> ();  
+		if (vuforiaCamera != null) {
+			vuforiaCamera.enabled = false;  
 		} 
 		if (productPanel.activeInHierarchy) {
 			loadResourceMgr.inst.readyUrl = url;
-			string[] aa = url.Split ('/');
+			string[] segments = url.Split ('/');
 			// The model name is the last path segment cut at its first '.', e.g.
 			// ".../qiu_7.iosbundle" gives "qiu_7". That segment must contain a '.', or Substring
 			// throws.
-			string _name = aa [aa.Length - 1].ToString ().Substring (0, aa [aa.Length - 1].ToString ().IndexOf ("."));
-			playQiu (_name);
+			string modelName = segments [segments.Length - 1].Substring (0, segments [segments.Length - 1].IndexOf ("."));
+			playQiu (modelName);
 		}
 	}
 	//演示动作界面扫描版
 	public void play3DMovement() {
 		btnZhenren.SetActive (false);
 		needReturnIDs = true;
-		VuforiaBehaviour VuforiaCamerea = ArCameraObj.GetComponent<VuforiaBehaviour> ();
-		if (VuforiaCamerea != null) {
-			VuforiaCamerea.enabled = true;  
+		VuforiaBehaviour vuforiaCamera = ArCameraObj.GetComponent<VuforiaBehaviour> ();
+		if (vuforiaCamera != null) {
+			vuforiaCamera.enabled = true;  
 		} 
 		productPanel.SetActive (false);
 		bgg.gameObject.SetActive(false);
