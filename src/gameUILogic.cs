@@ -70,7 +70,7 @@ public class gameUILogic : MonoBehaviour {
 		UIEventListener.Get(speedBtn).onClick += onSpeed;
 		UIEventListener.Get(speedUpBtn).onClick += onSpeedUp;
 
-		UIEventListener.Get(wangBk.gameObject).onClick += onCloseWangDialog;
+		UIEventListener.Get(wangBk).onClick += onCloseWangDialog;
 
 
 		UIEventListener.Get(productPanel).onDrag += onProductPanelDrag;
@@ -82,7 +82,7 @@ public class gameUILogic : MonoBehaviour {
 
 		productPanel.SetActive(false);
 		bgg.gameObject.SetActive(false);
-		bggBk.gameObject.SetActive(false);
+		bggBk.SetActive(false);
 		playerPanel.SetActive(false);
 		wangDialog.SetActive(false);
 		saomiaoPanel.SetActive(false);
@@ -118,7 +118,7 @@ public class gameUILogic : MonoBehaviour {
 		clearThisDialog ();
 		productPanel.SetActive (true);
 		bgg.gameObject.SetActive(true);
-		bggBk.gameObject.SetActive(true);
+		bggBk.SetActive(true);
 		lightM.SetActive (true);
 		playerPanel.SetActive (false);
 		wangDialog.SetActive (false);
@@ -147,7 +147,7 @@ public class gameUILogic : MonoBehaviour {
 		} 
 		productPanel.SetActive (false);
 		bgg.gameObject.SetActive(false);
-		bggBk.gameObject.SetActive(false);
+		bggBk.SetActive(false);
 		playerPanel.SetActive (false);
 		wangDialog.SetActive (false);
 		saomiaoPanel.SetActive(true);
@@ -159,7 +159,7 @@ public class gameUILogic : MonoBehaviour {
 		VideoClass result = JsonUtility.FromJson<VideoClass>(objstr);
 		productPanel.SetActive (false);
 		bgg.gameObject.SetActive(false);
-		bggBk.gameObject.SetActive(false);
+		bggBk.SetActive(false);
 		playerPanel.SetActive (false);
 		wangDialog.SetActive (false);
 		saomiaoPanel.SetActive(false);
@@ -224,13 +224,13 @@ public class gameUILogic : MonoBehaviour {
 		GameObject qiu = Instantiate (obj) as GameObject;
 		if (qiu != null) {
 			qiu.name = "ball1";
-			qiu.transform.parent = gameStartCommon.inst.manRootQiu.gameObject.transform;
+			qiu.transform.parent = gameStartCommon.inst.manRootQiu.transform;
 			qiu.transform.localPosition = Vector3.zero;
 			qiu.transform.localRotation = Quaternion.identity;
 			qiu.transform.localScale = Vector3.one;
 			// The root layer alone does not reach child renderers, so NGUITools.SetLayer moves the
 			// whole hierarchy.
-			qiu.gameObject.layer = LayerMask.NameToLayer("laotou");
+			qiu.layer = LayerMask.NameToLayer("laotou");
 			NGUITools.SetLayer(qiu, LayerMask.NameToLayer("laotou"));
 			gameStartCommon.inst.ball1 = qiu;
 		}
@@ -388,13 +388,11 @@ public class gameUILogic : MonoBehaviour {
 			buff = netInfo.inst.mId + "|";
 		}
 		if (netInfo.inst.sId != null && netInfo.inst.sId.Length > 0) {
-			if (buff == null || buff.Length <= 0) {
+			if (buff.Length <= 0) {
 				buff = "|" + netInfo.inst.sId;
 			} else {
 				buff += netInfo.inst.sId;
 			}
-		} else {
-			buff += string.Empty;
 		}
 		return buff;
 	}
@@ -405,7 +403,7 @@ public class gameUILogic : MonoBehaviour {
 		needReturnIDs = false;
 		productPanel.SetActive (false);
 		bgg.gameObject.SetActive(false);
-		bggBk.gameObject.SetActive(false);
+		bggBk.SetActive(false);
 		playerPanel.SetActive (false);
 		wangDialog.SetActive (false);
 		saomiaoPanel.SetActive(false);
