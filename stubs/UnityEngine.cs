@@ -35,7 +35,6 @@ namespace UnityEngine {
 		public Transform transform;
 		public int layer;
 		public bool activeSelf { get; private set; } = true;
-		public GameObject gameObject => this;
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public GameObject(string name) : this(name, true) {}
